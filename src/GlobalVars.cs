@@ -397,6 +397,7 @@ public class GlobalVars : MonoBehaviour
 			{
 				this.ResetTime();
 			}
+			this.Lives--;
 			if (this.Lives == 0)
 			{
 				string value = this.LastDay.ToString("G");
@@ -434,7 +435,7 @@ public class GlobalVars : MonoBehaviour
 			this.FreeLivesClaimed = 1;
 			string value = this.LastDay.ToString("G");
 			SaveManager.SetString("LastDay", value);
-			SaveManager.SetInt("Lives", this.Lives);
+			SaveManager.SetInt("lives", this.Lives);
 			SaveManager.SetInt("FreeLivesClaimed", this.FreeLivesClaimed);
 			SaveManager.Save();
 			return true;
@@ -1285,7 +1286,7 @@ public class GlobalVars : MonoBehaviour
 
 	public enum LoadingState
 	{
-		AppStart,
+		StartAdmin,
 		LoadingAdmin,
 		LoadingAdminFinished,
 		LoadingData,

@@ -152,6 +152,7 @@ public class ServerController : MonoBehaviour
 		}
 
 		GlobalVars.Instance.ResultsBannerList = new List<GlobalVars.Banners>();
+		GlobalVars.Instance.ResultsBanners = new List<GlobalVars.ResultsBanner>();
 		JSONArray ResultsBanners = jsonObject["Features"][0]["Ads"][0]["ResultsBanners"] as JSONArray;
 		for(int i=0; i<ResultsBanners.Count; i++) 
 		{
@@ -166,6 +167,7 @@ public class ServerController : MonoBehaviour
 			thisBanner.PromoSku = (string)ResultsBanners[i]["PromoSku"];
 			thisBanner.PromoAmount = ResultsBanners[i]["PromoAmount"].AsInt;
 			GlobalVars.Instance.ResultsBannerList.Add(thisBanner);
+			GlobalVars.Instance.ResultsBanners.Add(new GlobalVars.ResultsBanner { ID = ResultsBanners[i]["id"].AsInt, Promotion = thisBanner.PromoAction, ImageURL = thisBanner.imageURL });
 
 			if(thisBanner.PromoSku != "")
 			{
