@@ -14,7 +14,7 @@ namespace UnityEngine
         private static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly List<Invocation> invocations = new List<Invocation>();
         private static readonly List<(Object target, double at)> destroys = new List<(Object, double)>();
-        private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+        private static readonly Dictionary<(Type, string, int), MethodInfo> messages = new Dictionary<(Type, string, int), MethodInfo>();
         private static string pendingScene;
         private static bool inFrame;
         internal static double time;
@@ -52,7 +52,7 @@ namespace UnityEngine
             }
             foreach (Invocation call in invocations.ToArray())
             {
-                if (call.at <= time + 1e-6)
+                if (call.at <= time + 1e-6 && invocations.Contains(call))
                 {
                     if (call.repeatRate >= 0f)
                     {
@@ -150,14 +150,14 @@ namespace UnityEngine
         internal static void Send(Component target, string method, params object[] args)
         {
             Type type = target.GetType();
-            if (!messages.TryGetValue((type, method), out MethodInfo found))
+            if (!messages.TryGetValue((type, method, args.Length), out MethodInfo found))
             {
                 for (Type t = type; t != null && found == null; t = t.BaseType)
                 {
                     found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                         .FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
                 }
-                messages[(type, method)] = found;
+                messages[(type, method, args.Length)] = found;
             }
             try
             {
@@ -302,10 +302,6 @@ namespace UnityEngine
 
         private static void Forget(Component component)
         {
-            if (component is Behaviour script && script.awoken)
-            {
-                Send(script, "OnDestroy");
-            }
             component.destroyed = true;
             coroutines.RemoveAll(c => ReferenceEquals(c.owner, component));
             invocations.RemoveAll(c => ReferenceEquals(c.owner, component));
