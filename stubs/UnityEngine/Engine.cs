@@ -52,7 +52,7 @@ namespace UnityEngine
             }
             foreach (Invocation call in invocations.ToArray())
             {
-                if (call.at <= time + 1e-6 && invocations.Contains(call))
+                if (Due(call.at) && invocations.Contains(call))
                 {
                     if (call.repeatRate >= 0f)
                     {
@@ -67,14 +67,14 @@ namespace UnityEngine
             }
             foreach (Coroutine routine in coroutines.ToArray())
             {
-                if (routine.yieldedFrame < frameCount && routine.resumeAt <= time + 1e-6 && coroutines.Contains(routine))
+                if (routine.yieldedFrame < frameCount && Due(routine.resumeAt) && coroutines.Contains(routine))
                 {
                     Step(routine);
                 }
             }
             foreach (var pending in destroys.ToArray())
             {
-                if (pending.at <= time + 1e-6)
+                if (Due(pending.at))
                 {
                     destroys.Remove(pending);
                     DestroyNow(pending.target);
@@ -119,6 +119,12 @@ namespace UnityEngine
         {
             Assembly engine = typeof(Object).Assembly;
             return assembly == engine || assembly.GetReferencedAssemblies().Any(a => a.Name == engine.GetName().Name);
+        }
+
+        /// <summary>Whether a time has come, allowing for the rounding of summed frame times.</summary>
+        private static bool Due(double at)
+        {
+            return at <= time + 1e-6;
         }
 
         private static bool Runs(Behaviour script)
