@@ -25,11 +25,14 @@ public class InControlPrefab : MonoBehaviour
         // Make sure this prefab only lives once across scenes.
         if (!created)
         {
-            // Only the first instance is kept across loads; later instances are not destroyed here
-            // and stay with their scene.
+            // Only the first instance is kept across loads; later instances are destroyed.
             DontDestroyOnLoad(gameObject);
 
             created = true;
+        }
+        else
+        {
+            Destroy(gameObject);
         }
     }
 

@@ -92,6 +92,7 @@ public class MainGame : MonoBehaviour
                 return;
             }
             ChangeCredit(-bet);
+            LanguageController.Instance.PressDealText.text = "";
             ShuffleDeck();
             winText.text = "";
             StartCoroutine(DealHand(STATE_DEALING));

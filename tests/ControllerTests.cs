@@ -9,6 +9,9 @@ public class ControllerTests : GameTest
     public void AttachAndDetachAreLoggedRaiseTheChangeAndAskForTheAppletOnceABurst()
     {
         Launch();
+        // Back to the lobby, which builds the prefab again: only the first copy may listen.
+        session.Click("Menu");
+        session.Frame();
         int changes = 0;
         Globals.OnControllerChange += changed => changes++;
         InControlPrefab prefab = Find<InControlPrefab>("InControl");
@@ -27,7 +30,7 @@ public class ControllerTests : GameTest
             Console.SetOut(console);
         }
 
-        Assert.Contains("Attached: Pad 1", log.ToString());
+        Assert.Equal(1, log.ToString().Split("Attached: Pad 1").Length - 1);
         Assert.Contains("Switched: Pad 1", log.ToString());
         Assert.Contains("Attached: Pad 2", log.ToString());
         Assert.Contains("Detached: Pad 2", log.ToString());

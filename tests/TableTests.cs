@@ -18,6 +18,7 @@ public class TableTests : GameTest
         session.Click("BetUp");
         Assert.Null(session.Click("Deal"));
         Assert.Equal(98f, Globals.TotalCoins);
+        Assert.Equal("", Text("PressDeal"));
         session.Frame();
         Assert.Equal(MainGame.STATE_DEALING, MainGame.the.gameState);
         Assert.NotNull(session.Click("Deal"));
@@ -39,6 +40,8 @@ public class TableTests : GameTest
         Assert.Equal(98f + won, Globals.TotalCoins);
         Assert.Equal(payIndex < 0 ? LanguageMgr.Instance.TryAgain : LanguageMgr.Instance.win + " " + won, Text("Win"));
         Assert.Equal(1, Globals.SavePlays);
+        session.Call("Texts", "SwitchLanguage", 2);
+        Assert.Equal("", Text("PressDeal"));
     }
 
     [Fact]
