@@ -24,11 +24,11 @@ public class GlobalVars : MonoBehaviour
 		{
 			this.FIRETV = true;
 		}
-		// _instance always points at the newest component. DontDestroyOnLoad is applied only once
-		// per process, guarded by the static flag.
-		GlobalVars._instance = this;
+		// _instance points at the first component, the one kept across loads. DontDestroyOnLoad is
+		// applied only once per process, guarded by the static flag.
 		if (!GlobalVars.created)
 		{
+			GlobalVars._instance = this;
 			UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
 			GlobalVars.created = true;
 		}
@@ -215,11 +215,14 @@ public class GlobalVars : MonoBehaviour
 				this.today = DateTime.Now.AddSeconds((double)(-1L * elapsedSeconds));
 				this.lastLoginString = this.today.ToString("G");
 			}
-			// When lives rose, ResetTime sets the clock to now and the saved stamp follows that,
-			// so the leftover from the step above is not what gets stored.
+			// When lives rose to MaxLives, ResetTime sets the clock to now; below it, the leftover
+			// from the step above is what gets stored.
 			if (this.Lives > livesBefore)
 			{
-				this.ResetTime();
+				if (this.Lives >= this.MaxLives)
+				{
+					this.ResetTime();
+				}
 				this.SaveData();
 				return;
 			}
@@ -250,10 +253,10 @@ public class GlobalVars : MonoBehaviour
 	public string GetTimeLeftString(int secsLeft)
 	{
 		// The value is cast to long before multiplying so large second counts cannot overflow int.
-		// The text is cut at the first '.'.
+		// The text is cut at a '.' after the last ':', so a day count before the time stays.
 		TimeSpan timeSpan = new TimeSpan((long)secsLeft * 10000000L);
 		string text = timeSpan.ToString();
-		int dotIndex = text.IndexOf('.');
+		int dotIndex = text.IndexOf('.', text.LastIndexOf(':'));
 		if (dotIndex > 0)
 		{
 			text = text.Substring(0, dotIndex);

@@ -77,6 +77,9 @@ public class InControlPrefab : MonoBehaviour
 		InputManager.OnDeviceAttached -= OnDeviceAttached;
 		InputManager.OnDeviceDetached -= OnDeviceDetached;
 		InputManager.OnUpdate -= HandleInputUpdate;
+
+		// The pending reset stops with this object, so the flag is cleared here.
+		willShowControllerApplet = false;
 	}
 	
 	
@@ -120,8 +123,8 @@ public class InControlPrefab : MonoBehaviour
 	
 		willShowControllerApplet = true;
 	
-		// Needs this object active, since coroutines stop when it is disabled, which would leave
-		// the flag stuck at true.
+		// Needs this object active, since coroutines stop when it is disabled; OnDisable then clears
+		// the flag.
 		StartCoroutine( ShowControllerAppletSoon() );
 	}
 	

@@ -9,8 +9,7 @@ using UnityEngine;
 public class LanguageMgr : MonoBehaviour
 {
 	/// <summary>
-	/// Set by whichever instance ran Awake last, so a second LanguageMgr in a later scene replaces
-	/// the reference even though the first one survives the scene change.
+	/// Set by the first instance only, the one that survives scene changes.
 	/// </summary>
 	public static LanguageMgr _instance;
 
@@ -30,15 +29,14 @@ public class LanguageMgr : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every instance claims _instance, but only the first one calls DontDestroyOnLoad; later
-	/// copies are destroyed with their scene and leave _instance pointing at a destroyed object.
+	/// Only the first instance claims _instance and calls DontDestroyOnLoad; later copies are
+	/// destroyed with their scene.
 	/// </summary>
 	private void Awake()
 	{
-		_instance = this;
-
 		if (!created)
 		{
+			_instance = this;
 			DontDestroyOnLoad(this.gameObject);
 			created = true;
 		}

@@ -138,7 +138,7 @@ public class ServerController : MonoBehaviour
 			if(thisBanner.action == "deal")
 			{
 				thisBanner.PromoSku = (string)jsonObject["Features"][0]["Ads"][0]["BannersCross"][i]["sku"];
-				thisBanner.PromoAction = (string)jsonObject["Features"][0]["Ads"][0]["BannersCross"][i]["TriesAmount"];
+				thisBanner.PromoAmount = jsonObject["Features"][0]["Ads"][0]["BannersCross"][i]["TriesAmount"].AsInt;
 
 				if(thisBanner.PromoSku != "" && thisBanner.PromoSku != null)
 				{
@@ -263,7 +263,7 @@ public class ServerController : MonoBehaviour
 			StartCoroutine(LoadCrossImageData(i, GlobalVars.Instance.BannerCrossList[i].imageURL));
 		}
 
-		GlobalVars.Instance.serverResultsImages = new List<Image>();
+		GlobalVars.Instance.serverResultsImages = new List<Image>(new Image[GlobalVars.Instance.ResultsBannerList.Count]);
 		for(int i=0; i<GlobalVars.Instance.ResultsBannerList.Count; i++) 
 		{
 			StartCoroutine(LoadResultsImageData(i, GlobalVars.Instance.ResultsBannerList[i].imageURL));
@@ -317,7 +317,7 @@ public class ServerController : MonoBehaviour
 					www.texture.width, www.texture.height),
 				new Vector2 (0, 0));
 			
-			GlobalVars.Instance.serverResultsImages.Add(tempImage);
+			GlobalVars.Instance.serverResultsImages[adNum] = tempImage;
 			Debug.Log("ResultsBanner Load "+url); 
 
 		} 
@@ -375,13 +375,13 @@ public class ServerController : MonoBehaviour
 		bool success = true;
 		if (GlobalVars.Instance.ServerPromoVersion != GlobalVars.Instance.PromoVersion) 
 		{ 
-			SaveManager.SetInt ("PromoVersion", GlobalVars.Instance.ServerPromoVersion);
 			get_new_promo = true;
 			var www = new WWW (GetPromoURL ());
 			yield return www;
 
 			if (www.error == null) 
 			{
+				SaveManager.SetInt ("PromoVersion", GlobalVars.Instance.ServerPromoVersion);
 				using (FileStream fs = new FileStream (Application.persistentDataPath + "/" + GlobalVars.Instance.PromoFileName, FileMode.Create)) 
 				{
 					using (StreamWriter writer = new StreamWriter (fs)) 

@@ -54,7 +54,7 @@ public class GlobalVarsTests : GameTest
         Launch();
         Assert.Equal(Globals.MaxLives, Globals.Lives);
 
-        // By elapsed time, each whole interval pays freeLives, and the refill clock restarts.
+        // By elapsed time, each whole interval pays freeLives, and the leftover half hour carries over.
         Globals.freeLivesNextDay = 0;
         Globals.freeLivesMinutes = 60;
         Globals.freeLives = 1;
@@ -62,7 +62,7 @@ public class GlobalVarsTests : GameTest
         SaveManager.SetString("lastLoginString", DateTime.Now.AddMinutes(-150).ToString("G"));
         Globals.SetData();
         Assert.Equal(3, Globals.Lives);
-        Assert.InRange(Globals.getSecondsLeft(), 3598, 3600);
+        Assert.InRange(Globals.getSecondsLeft(), 1798, 1800);
         Assert.Equal("00:59:59", Globals.GetTimeLeftString(3599));
     }
 

@@ -26,6 +26,7 @@ public class ImageTests : GameTest
         Globals.BannerList[1].imageURL = "file://" + Path.Combine(dataPath, "missing.png");
         Globals.BannerCrossList.ForEach(banner => banner.imageURL = image);
         Globals.ResultsBannerList.ForEach(banner => banner.imageURL = image);
+        Globals.ResultsBannerList[1].imageURL = Globals.BannerList[1].imageURL;
         Globals.ResultsBanners.ForEach(banner => banner.ImageURL = image);
         ServerController server = Find<ServerController>("ServerController");
 
@@ -38,7 +39,10 @@ public class ImageTests : GameTest
         Assert.Null(Globals.serverImages[1].sprite);
         Assert.Equal(4, Globals.bannersLoaded);
         Assert.All(Globals.serverCrossImages, cross => Assert.NotNull(cross.sprite));
+        // Each results image keeps its banner's place; a failed one leaves its place empty.
         Assert.Equal(Globals.ResultsBannerList.Count, Globals.serverResultsImages.Count);
+        Assert.Null(Globals.serverResultsImages[1]);
+        Assert.NotNull(Globals.serverResultsImages[4]);
         Assert.Equal(5, Globals.ResultsBanners.Count);
         Assert.All(Globals.ResultsBanners, banner => Assert.Equal(3, banner.BannerImage.width));
     }

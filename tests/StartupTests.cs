@@ -50,6 +50,14 @@ public class StartupTests : GameTest
         Assert.NotNull(MainGame.the);
         Assert.False(Shows("LoadScreen"));
         Assert.True(Shows("GlobalVars") && Shows("LanguageMgr"));
+
+        // The load scene once more: the kept GlobalVars and LanguageMgr stay the ones in use.
+        GlobalVars globals = Globals;
+        LanguageMgr languages = LanguageMgr.Instance;
+        Scenes.Load();
+        session.Wait(1.5f);
+        Assert.Same(globals, Globals);
+        Assert.Same(languages, LanguageMgr.Instance);
     }
 
     [Fact]
