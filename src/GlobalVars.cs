@@ -42,8 +42,7 @@ public class GlobalVars : MonoBehaviour
 
 	public void SetData()
 	{
-		// -1 equals SleepTimeout.NeverSleep, which keeps the screen on.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		this.TotalLaunches = SaveManager.GetInt("savedFirstRun", 0);
 		this.thisAd = 0;
 		if (this.FIRSTRUNDEBUG)
@@ -56,14 +55,8 @@ public class GlobalVars : MonoBehaviour
 		{
 			Debug.Log("Running for the first time!");
 			this.Lives = this.StartingLives;
-			this.TotalCoins = (float)this.FreeCoins;
-			Debug.Log(string.Concat(new object[]
-			{
-				"StartingLives = ",
-				this.StartingLives,
-				" Lives = ",
-				this.Lives
-			}));
+			this.TotalCoins = this.FreeCoins;
+			Debug.Log("StartingLives = " + this.StartingLives + " Lives = " + this.Lives);
 			this.soundsOn = true;
 			this.musicOn = true;
 			this.gameUnlocked = 0;
@@ -117,11 +110,9 @@ public class GlobalVars : MonoBehaviour
 		{
 			this.Lives = 0;
 		}
-		this.TotalCoins = (float)SaveManager.GetFloat("Coins", 0f);
-		int soundsValue = SaveManager.GetInt("soundsOn", 1);
-		int musicValue = SaveManager.GetInt("musicOn", 1);
-		this.soundsOn = (soundsValue != 0);
-		this.musicOn = (musicValue != 0);
+		this.TotalCoins = SaveManager.GetFloat("Coins", 0f);
+		this.soundsOn = SaveManager.GetInt("soundsOn", 1) != 0;
+		this.musicOn = SaveManager.GetInt("musicOn", 1) != 0;
 		this.AdCounter = SaveManager.GetInt("AdCounter", 0);
 		this.CurrentColor = SaveManager.GetInt("CurrentColor", 0);
 		this.GameOnScore = SaveManager.GetInt("GameOnScore", 0);
@@ -182,15 +173,13 @@ public class GlobalVars : MonoBehaviour
 			this.today = Convert.ToDateTime(this.lastLoginString);
 		}
 		this.FreeLivesClaimed = SaveManager.GetInt("FreeLivesClaimed", 0);
-		long secondsPerLife = (long)(this.freeLivesMinutes * 60);
-		DateTime now = DateTime.Now;
+		long secondsPerLife = this.freeLivesMinutes * 60;
 		if (this.freeLivesNextDay == 0)
 		{
-			// Ticks are 100 ns units, so dividing by 10,000,000 gives whole seconds. With
+			// Ticks are 100 ns units, so dividing by TicksPerSecond gives whole seconds. With
 			// freeLivesMinutes = 1440 a life costs 86,400 s, and 176,400 s elapsed pays out twice
 			// and leaves 3,600 s.
-			long elapsedSeconds = now.Ticks - this.today.Ticks;
-			elapsedSeconds /= 10000000L;
+			long elapsedSeconds = (DateTime.Now.Ticks - this.today.Ticks) / TimeSpan.TicksPerSecond;
 			int livesBefore = this.Lives;
 			// Strictly greater than, so an interval that has only just ended pays nothing until a
 			// later load. The loop keeps spending intervals even at MaxLives, so time spent full
@@ -212,7 +201,7 @@ public class GlobalVars : MonoBehaviour
 				// Moves the refill clock back by the leftover seconds, so partial progress toward
 				// the next life carries over. In the example above, the clock becomes one hour
 				// before now.
-				this.today = DateTime.Now.AddSeconds((double)(-1L * elapsedSeconds));
+				this.today = DateTime.Now.AddSeconds(-elapsedSeconds);
 				this.lastLoginString = this.today.ToString("G");
 			}
 			// When lives rose to MaxLives, ResetTime sets the clock to now; below it, the leftover
@@ -252,9 +241,9 @@ public class GlobalVars : MonoBehaviour
 
 	public string GetTimeLeftString(int secsLeft)
 	{
-		// The value is cast to long before multiplying so large second counts cannot overflow int.
+		// Multiplying by the long TicksPerSecond keeps large second counts from overflowing int.
 		// The text is cut at a '.' after the last ':', so a day count before the time stays.
-		TimeSpan timeSpan = new TimeSpan((long)secsLeft * 10000000L);
+		TimeSpan timeSpan = new TimeSpan(secsLeft * TimeSpan.TicksPerSecond);
 		string text = timeSpan.ToString();
 		int dotIndex = text.IndexOf('.', text.LastIndexOf(':'));
 		if (dotIndex > 0)
@@ -267,11 +256,9 @@ public class GlobalVars : MonoBehaviour
 	public int getSecondsLeft()
 	{
 		int result = 0;
-		// freeLivesMinutes * 60 is computed in int before the widening cast.
-		long secondsPerLife = (long)(this.freeLivesMinutes * 60);
-		DateTime now = DateTime.Now;
-		long elapsedSeconds = now.Ticks - this.today.Ticks;
-		elapsedSeconds /= 10000000L;
+		// freeLivesMinutes * 60 is computed in int before it is widened to long.
+		long secondsPerLife = this.freeLivesMinutes * 60;
+		long elapsedSeconds = (DateTime.Now.Ticks - this.today.Ticks) / TimeSpan.TicksPerSecond;
 		// Gives 0 once a full interval has passed. It never goes negative.
 		if (elapsedSeconds < secondsPerLife)
 		{
@@ -305,8 +292,7 @@ public class GlobalVars : MonoBehaviour
 			// The "G" format is culture dependent, and the values are read back with
 			// Convert.ToDateTime under the current culture. A round trip relies on that culture
 			// staying the same.
-			string value = this.LastLogin.ToString("G");
-			SaveManager.SetString("LastLogin", value);
+			SaveManager.SetString("LastLogin", this.LastLogin.ToString("G"));
 			SaveManager.SetString("lastLoginString", this.lastLoginString);
 			SaveManager.SetInt("CurrentColor", this.CurrentColor);
 			SaveManager.SetInt("GameOnScore", this.GameOnScore);
@@ -403,8 +389,7 @@ public class GlobalVars : MonoBehaviour
 			this.Lives--;
 			if (this.Lives == 0)
 			{
-				string value = this.LastDay.ToString("G");
-				SaveManager.SetString("LastDay", value);
+				SaveManager.SetString("LastDay", this.LastDay.ToString("G"));
 				SaveManager.Save();
 			}
 		}
@@ -436,8 +421,7 @@ public class GlobalVars : MonoBehaviour
 			this.LastDay = DateTime.Today;
 			this.Lives += this.freeLives;
 			this.FreeLivesClaimed = 1;
-			string value = this.LastDay.ToString("G");
-			SaveManager.SetString("LastDay", value);
+			SaveManager.SetString("LastDay", this.LastDay.ToString("G"));
 			SaveManager.SetInt("lives", this.Lives);
 			SaveManager.SetInt("FreeLivesClaimed", this.FreeLivesClaimed);
 			SaveManager.Save();
@@ -463,10 +447,8 @@ public class GlobalVars : MonoBehaviour
 	{
 		int result = 0;
 		// The timer is measured from LastLogin, not from the life refill clock.
-		long durationSeconds = (long)(tournamentDurationInMinutes * 60);
-		DateTime now = DateTime.Now;
-		long elapsedSeconds = now.Ticks - this.LastLogin.Ticks;
-		elapsedSeconds /= 10000000L;
+		long durationSeconds = tournamentDurationInMinutes * 60;
+		long elapsedSeconds = (DateTime.Now.Ticks - this.LastLogin.Ticks) / TimeSpan.TicksPerSecond;
 		if (elapsedSeconds < durationSeconds)
 		{
 			result = (int)(durationSeconds - elapsedSeconds);
@@ -485,12 +467,12 @@ public class GlobalVars : MonoBehaviour
 	public static DateTime FromUnixTime(long unixTime)
 	{
 		// The epoch is UTC, so the result has Kind Utc. The input is milliseconds, not seconds.
-		return GlobalVars.epoch.AddMilliseconds((double)unixTime);
+		return GlobalVars.epoch.AddMilliseconds(unixTime);
 	}
 
 	public static DateTime? ConvertUnixTimeStamp(string unixTimeStamp)
 	{
-		return new DateTime?(new DateTime(1970, 1, 1, 0, 0, 0).AddMilliseconds(Convert.ToDouble(unixTimeStamp)));
+		return new DateTime(1970, 1, 1, 0, 0, 0).AddMilliseconds(Convert.ToDouble(unixTimeStamp));
 	}
 
 	public static bool IsStillTimeLeft(long endTime)
@@ -1128,8 +1110,7 @@ public class GlobalVars : MonoBehaviour
 			// All promos share the single "PromoClaimed" key, so claiming one marks every instance
 			// as claimed on its next construction. The constructor also overwrites the singleton's
 			// PromoVersion, so it needs GlobalVars.Instance to be set.
-			int claimedValue = SaveManager.GetInt("PromoClaimed", 0);
-			this.promoClaimed = (claimedValue == 1);
+			this.promoClaimed = SaveManager.GetInt("PromoClaimed", 0) == 1;
 			GlobalVars.Instance.PromoVersion = SaveManager.GetInt("PromoVersion", 0);
 		}
 
@@ -1142,8 +1123,7 @@ public class GlobalVars : MonoBehaviour
 			set
 			{
 				// The setter writes to storage and saves immediately, before the field changes.
-				int value2 = (!value) ? 0 : 1;
-				SaveManager.SetInt("PromoClaimed", value2);
+				SaveManager.SetInt("PromoClaimed", value ? 1 : 0);
 				SaveManager.Save();
 				this.promoClaimed = value;
 			}
