@@ -29,7 +29,7 @@ public class CreateProjectile : MonoBehaviour {
     {
         if (CreateInstances)
         {
-            Instance = Instantiate(Fireball, transform.position, transform.rotation) as Rigidbody;
+            Instance = Instantiate(Fireball, transform.position, transform.rotation);
             CreateInstances = false;
 
             Instance.transform.SetParent (transform);
