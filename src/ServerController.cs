@@ -525,36 +525,36 @@ public class ServerController : MonoBehaviour
 		JSONArray ThanksPromos = jsonObject["ThanksPromos"] as JSONArray;
 		for (int i = 0; i < ThanksPromos.Count; i++) 
 		{
-			GlobalVars.SwitchyPromo tempOOLpromo = new GlobalVars.SwitchyPromo ();
-			tempOOLpromo.PromoOn = jsonObject["ThanksPromos"][i]["PromoOn"].AsInt;
+			GlobalVars.SwitchyPromo tempThanksPromo = new GlobalVars.SwitchyPromo ();
+			tempThanksPromo.PromoOn = jsonObject["ThanksPromos"][i]["PromoOn"].AsInt;
 			if (GlobalVars.Instance.ServerError) 
 			{
-				tempOOLpromo.PromoOn = 0;
+				tempThanksPromo.PromoOn = 0;
 			}
-			tempOOLpromo.PromoImageURL = (string)jsonObject["ThanksPromos"][i]["PromoImageURL"];
-			tempOOLpromo.PromoClickURL = (string)jsonObject["ThanksPromos"][i]["PromoClickURL"];
-			tempOOLpromo.PromoAction = (string)jsonObject["ThanksPromos"][i]["PromoAction"];
-			tempOOLpromo.PromoButtonText = (string)jsonObject["ThanksPromos"][i]["PromoButtonText"];
-			tempOOLpromo.PromoSKU = (string)jsonObject["ThanksPromos"][i]["PromoSKU"];
-			tempOOLpromo.PromoPrice = (string)jsonObject["ThanksPromos"][i]["PromoPrice"];
-			tempOOLpromo.PromoAmount = jsonObject["ThanksPromos"][i]["PromoAmount"].AsInt;
-			tempOOLpromo.PromoButtonX = jsonObject["ThanksPromos"][i]["PromoButtonX"].AsInt;
-			tempOOLpromo.PromoButtonY = jsonObject["ThanksPromos"][i]["PromoButtonY"].AsInt;
-			tempOOLpromo.PromoButtonWidth = jsonObject["ThanksPromos"][i]["PromoButtonWidth"].AsInt;
-			tempOOLpromo.PromoButtonHeight = jsonObject["ThanksPromos"][i]["PromoButtonHeight"].AsInt;
-			tempOOLpromo.PromoButton1X = jsonObject["ThanksPromos"][i]["PromoButton1X"].AsFloat;
-			tempOOLpromo.PromoButton1Y = jsonObject["ThanksPromos"][i]["PromoButton1Y"].AsFloat;
-			tempOOLpromo.PromoButton1Width = jsonObject["ThanksPromos"][i]["PromoButton1Width"].AsFloat;
-			tempOOLpromo.PromoButton1Height = jsonObject["ThanksPromos"][i]["PromoButton1Height"].AsFloat;
-			tempOOLpromo.PromoButton2X = jsonObject["ThanksPromos"][i]["PromoButton2X"].AsFloat;
-			tempOOLpromo.PromoButton2Y = jsonObject["ThanksPromos"][i]["PromoButton2Y"].AsFloat;
-			tempOOLpromo.PromoButton2Width = jsonObject["ThanksPromos"][i]["PromoButton2Width"].AsFloat;
-			tempOOLpromo.PromoButton2Height = jsonObject["ThanksPromos"][i]["PromoButton2Height"].AsFloat;
-			GlobalVars.Instance.ThanksPromoPopups.Add (tempOOLpromo);
-			if (tempOOLpromo.PromoSKU != "") 
+			tempThanksPromo.PromoImageURL = (string)jsonObject["ThanksPromos"][i]["PromoImageURL"];
+			tempThanksPromo.PromoClickURL = (string)jsonObject["ThanksPromos"][i]["PromoClickURL"];
+			tempThanksPromo.PromoAction = (string)jsonObject["ThanksPromos"][i]["PromoAction"];
+			tempThanksPromo.PromoButtonText = (string)jsonObject["ThanksPromos"][i]["PromoButtonText"];
+			tempThanksPromo.PromoSKU = (string)jsonObject["ThanksPromos"][i]["PromoSKU"];
+			tempThanksPromo.PromoPrice = (string)jsonObject["ThanksPromos"][i]["PromoPrice"];
+			tempThanksPromo.PromoAmount = jsonObject["ThanksPromos"][i]["PromoAmount"].AsInt;
+			tempThanksPromo.PromoButtonX = jsonObject["ThanksPromos"][i]["PromoButtonX"].AsInt;
+			tempThanksPromo.PromoButtonY = jsonObject["ThanksPromos"][i]["PromoButtonY"].AsInt;
+			tempThanksPromo.PromoButtonWidth = jsonObject["ThanksPromos"][i]["PromoButtonWidth"].AsInt;
+			tempThanksPromo.PromoButtonHeight = jsonObject["ThanksPromos"][i]["PromoButtonHeight"].AsInt;
+			tempThanksPromo.PromoButton1X = jsonObject["ThanksPromos"][i]["PromoButton1X"].AsFloat;
+			tempThanksPromo.PromoButton1Y = jsonObject["ThanksPromos"][i]["PromoButton1Y"].AsFloat;
+			tempThanksPromo.PromoButton1Width = jsonObject["ThanksPromos"][i]["PromoButton1Width"].AsFloat;
+			tempThanksPromo.PromoButton1Height = jsonObject["ThanksPromos"][i]["PromoButton1Height"].AsFloat;
+			tempThanksPromo.PromoButton2X = jsonObject["ThanksPromos"][i]["PromoButton2X"].AsFloat;
+			tempThanksPromo.PromoButton2Y = jsonObject["ThanksPromos"][i]["PromoButton2Y"].AsFloat;
+			tempThanksPromo.PromoButton2Width = jsonObject["ThanksPromos"][i]["PromoButton2Width"].AsFloat;
+			tempThanksPromo.PromoButton2Height = jsonObject["ThanksPromos"][i]["PromoButton2Height"].AsFloat;
+			GlobalVars.Instance.ThanksPromoPopups.Add (tempThanksPromo);
+			if (tempThanksPromo.PromoSKU != "") 
 			{ 
-				if (!GlobalVars.Instance.AmazonSkus.Contains (tempOOLpromo.PromoSKU))
-					GlobalVars.Instance.AmazonSkus.Add (tempOOLpromo.PromoSKU);
+				if (!GlobalVars.Instance.AmazonSkus.Contains (tempThanksPromo.PromoSKU))
+					GlobalVars.Instance.AmazonSkus.Add (tempThanksPromo.PromoSKU);
 			}
 		}
 	}
