@@ -50,8 +50,8 @@ public class InControlPrefab : MonoBehaviour
     void OnEnable()
     {
 		// Query the Action1 control of the active device.
-		var myActionSet = InputManager.ActiveDevice;
-		myActionSet.GetControl( InputControlType.Action1 );
+		var activeDevice = InputManager.ActiveDevice;
+		activeDevice.GetControl( InputControlType.Action1 );
 	
 		// Listen to when input devices are attached, detached, or become active.
 		InputManager.OnDeviceAttached += logAttached;
